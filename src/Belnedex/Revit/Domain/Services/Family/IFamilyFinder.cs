@@ -1,0 +1,8 @@
+using Belnedex.Revit.Domain.Entities;
+
+namespace Belnedex.Revit.Domain.Services.Family;
+
+public interface IFamilyFinder
+{
+    FamilyEntity FindById(long revitId);
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using Belnedex.Revit.Domain.Entities;
+
+namespace Belnedex.Revit.Domain.Services.Location;
+
+public interface ISpaceFinder
+{
+    List<SpaceEntity> FindAll();
+}

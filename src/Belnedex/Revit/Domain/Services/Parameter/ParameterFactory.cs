@@ -1,0 +1,5 @@
+namespace Belnedex.Revit.Domain.Services.Parameter;
+
+public class ParameterFactory
+{
+}

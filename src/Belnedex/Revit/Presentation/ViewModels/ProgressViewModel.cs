@@ -1,0 +1,10 @@
+using System;
+
+namespace Belnedex.Revit.Presentation.ViewModels;
+
+public class ProgressViewModel : ViewModelBase
+{
+    public event Action<string>? OkMessegner;
+
+    public event Func<string, bool>? YesOrNoMessenger;
+}

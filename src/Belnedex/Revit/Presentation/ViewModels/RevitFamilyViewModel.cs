@@ -1,0 +1,5 @@
+namespace Belnedex.Revit.Presentation.ViewModels;
+
+public class RevitFamilyViewModel : ViewModelBase
+{
+}
