@@ -5,7 +5,7 @@ using Belnedex.Revit.Presentation.Commands;
 
 namespace RevitHost;
 
-/// <summary>Does Revit's part on Windows: a stand-in document with a level and two spaces, then the add-in's command.</summary>
+/// <summary>Does Revit's part on Windows: a stand-in document with a level and two spaces, then BlprCommand, or OptionCommand when the argument is option.</summary>
 public static class Program
 {
     [STAThread]
@@ -22,6 +22,7 @@ public static class Program
         }
 
         string message = string.Empty;
-        new BlprCommand().Execute(new ExternalCommandData(new UIApplication(new UIDocument(document))), ref message, new ElementSet());
+        IExternalCommand command = args.Length > 0 && args[0] == "option" ? new OptionCommand() : new BlprCommand();
+        command.Execute(new ExternalCommandData(new UIApplication(new UIDocument(document))), ref message, new ElementSet());
     }
 }
