@@ -26,9 +26,9 @@ namespace Belnedex.Revit.Presentation.ViewModels
         private string _selectedBlprFilePath = string.Empty;
 
         private QueryContainerBase  _queryContainer;
-        private FamilyFileFactory _fmilyFileFactory;
-        private ISaveProcessedFamilyUseCase _savePrcessedfamilyFile;
-        private ILoadProcessedFamilyUseCase _loadPrcessedfamily;
+        private FamilyFileFactory _familyFileFactory;
+        private ISaveProcessedFamilyUseCase _saveProcessedFamily;
+        private ILoadProcessedFamilyUseCase _loadProcessedFamily;
         private IFamilyFinder _familyFinder;
         private IFamilySymbolFinder _familySymbolFinder;
         private IDetectNewFamilySymbolUseCase _detectNewFamilySymbolUseCase;
@@ -36,9 +36,9 @@ namespace Belnedex.Revit.Presentation.ViewModels
         private IHostOffsetCalculator _hostOffsetCalculator;
         private IPlotEquipmentUseCase _plotEquipment;
 
-        public BlprViewModel(QueryContainerBase queryContainer, FamilyFileFactory fmilyFileFactory, 
-            ISaveProcessedFamilyUseCase savePrcessedfamilyFile, 
-            ILoadProcessedFamilyUseCase loadPrcessedfamily,
+        public BlprViewModel(QueryContainerBase queryContainer, FamilyFileFactory familyFileFactory, 
+            ISaveProcessedFamilyUseCase saveProcessedFamily, 
+            ILoadProcessedFamilyUseCase loadProcessedFamily,
             IFamilyFinder familyFinder,
             IFamilySymbolFinder familySymbolFinder,
             IDetectNewFamilySymbolUseCase detectNewFamilySymbolUseCase,
@@ -48,9 +48,9 @@ namespace Belnedex.Revit.Presentation.ViewModels
             IOptionEntityRepository optionRepository)
         {
             _queryContainer = queryContainer;
-            _fmilyFileFactory = fmilyFileFactory;
-            _savePrcessedfamilyFile = savePrcessedfamilyFile;
-            _loadPrcessedfamily = loadPrcessedfamily;
+            _familyFileFactory = familyFileFactory;
+            _saveProcessedFamily = saveProcessedFamily;
+            _loadProcessedFamily = loadProcessedFamily;
             _familyFinder = familyFinder;
             _familySymbolFinder = familySymbolFinder;
             _detectNewFamilySymbolUseCase = detectNewFamilySymbolUseCase;
@@ -111,16 +111,16 @@ namespace Belnedex.Revit.Presentation.ViewModels
         {
             // The query container must be pointed at the file before any of its queries are read.
             _queryContainer.SetFilePath(new FileInfo(SelectedBlprFilePath));
-            var FamilyFiles = _queryContainer.FamilyFileQuery.GetAllFamilyFiles();
-            List<FamilyFileInfo> savePlotters = new List<FamilyFileInfo>();
+            var familyFiles = _queryContainer.FamilyFileQuery.GetAllFamilyFiles();
+            List<FamilyFileInfo> savedFamilyFiles = new List<FamilyFileInfo>();
 
             try
             {
-                foreach (var file in FamilyFiles)
+                foreach (var file in familyFiles)
                 {
-                    var savePlotter = _fmilyFileFactory.Create(file);
+                    var processedFamily = _familyFileFactory.Create(file);
                     // A null from the factory means that family file is skipped rather than saved.
-                    if (savePlotter is not null) savePlotters.Add(_savePrcessedfamilyFile.Execute(savePlotter));
+                    if (processedFamily is not null) savedFamilyFiles.Add(_saveProcessedFamily.Execute(processedFamily));
                 }
             }
             catch (Exception)
@@ -132,17 +132,17 @@ namespace Belnedex.Revit.Presentation.ViewModels
             // what the later lookups resolve against.
             try
             {
-                foreach (var fileInfo in savePlotters)
+                foreach (var fileInfo in savedFamilyFiles)
                 {
-                    var revitFamily = _loadPrcessedfamily.Execute(fileInfo);
+                    var revitFamily = _loadProcessedFamily.Execute(fileInfo);
                     _queryContainer.AddMapping(revitFamily.Name, revitFamily.RevitId);
                 }
 
-                // DetecteFamilySymbol作成
-                var detecteFamilySymbols = _queryContainer.DetectSymbolQuery.GetAllDetectSymbols();
+                // DetectFamilySymbol作成
+                var detectFamilySymbols = _queryContainer.DetectSymbolQuery.GetAllDetectSymbols();
                 // Each detected type is created in its family and its SpecUid mapped to the new
                 // type id so placement can find it.
-                foreach (var detectFamilySymbol in detecteFamilySymbols)
+                foreach (var detectFamilySymbol in detectFamilySymbols)
                 {
                     var revitFamily = _familyFinder.FindById(detectFamilySymbol.FamilyId);
                     var revitFamilySymbol = _detectNewFamilySymbolUseCase.Execute(revitFamily, detectFamilySymbol.SymbolSelector, new List<DParameter>());
