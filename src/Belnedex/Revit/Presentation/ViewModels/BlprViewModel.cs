@@ -157,7 +157,7 @@ namespace Belnedex.Revit.Presentation.ViewModels
                 {
                     // A new factory is built for every space, all reading the same query container
                     // mappings.
-                    var factory = new SymbolPlotGroupFactory(_familySymbolFinder, _queryContainer.PlotInstancesQuery, _hostOffsetCalculator, (ParameterFactory)null);
+                    var factory = new SymbolPlotGroupFactory(_familySymbolFinder, _queryContainer.PlotInstancesQuery, _hostOffsetCalculator, null);
                     var plotGroups = factory.CreateBySpace(space);
                     instances.AddRange(_plotEquipment.Execute(plotGroups));
                 }
