@@ -21,7 +21,7 @@ public partial class ProgressView
 
         if (_viewModel is not null)
         {
-            _viewModel.OkMessegner += ShowOkMessage;
+            _viewModel.OkMessenger += ShowOkMessage;
             _viewModel.YesOrNoMessenger += ShowYesOrNoMessage;
             _viewModel.RequestClose += WindowClosed;
         }
@@ -31,7 +31,7 @@ public partial class ProgressView
     {
         if (_viewModel is not null)
         {
-            _viewModel.OkMessegner -= ShowOkMessage;
+            _viewModel.OkMessenger -= ShowOkMessage;
             _viewModel.YesOrNoMessenger -= ShowYesOrNoMessage;
             _viewModel.RequestClose -= WindowClosed;
         }

@@ -4,7 +4,7 @@ namespace Belnedex.Revit.Presentation.ViewModels;
 
 public class ProgressViewModel : ViewModelBase
 {
-    public event Action<string>? OkMessegner;
+    public event Action<string>? OkMessenger;
 
     public event Func<string, bool>? YesOrNoMessenger;
 }
